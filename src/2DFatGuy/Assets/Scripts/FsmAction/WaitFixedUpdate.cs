@@ -1,0 +1,26 @@
+using System.Collections;
+using HutongGames.PlayMaker;
+using UnityEngine;
+
+public class WaitForFixedUpdate : FsmStateAction
+{
+    public FsmEvent fsmEvent;
+
+    Coroutine coroutine;
+
+    public override void OnEnter()
+    {
+        coroutine= StartCoroutine(Test());
+    }
+
+    IEnumerator Test()
+    {
+        yield return new UnityEngine.WaitForFixedUpdate();
+        Fsm.Event(fsmEvent);
+    }
+
+    public override void OnExit()
+    {
+        StopCoroutine(coroutine);
+    }
+}

@@ -1,0 +1,10 @@
+using HutongGames.PlayMaker;
+
+
+public class CloseLanguageUI : FsmStateAction
+{
+    public override void OnEnter()
+    {
+        Instance<Language_UI>.instance.CloseLanguage();
+    }
+}

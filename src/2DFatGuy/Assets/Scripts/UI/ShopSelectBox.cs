@@ -1,0 +1,7 @@
+public class ShopSelectBox:Instance<ShopSelectBox>
+{
+    protected override void Awake()
+    {
+        Instance<ShopSelectBox>.instance = this;
+    }
+}

@@ -1,0 +1,7 @@
+public class ArmorShopping:Shopping
+{
+    public override void Effect()
+    {
+        FatKnight.Instance.Armor();
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class BloodSuckingRing:Shopping
+{
+    public override void Effect()
+    {
+        base.Effect();
+        Instance<AttackManager>.instance.suckSystem.suck = true;
+    }
+}

@@ -1,0 +1,8 @@
+public class DoubleRideShopping:Shopping
+{
+    public override void Effect()
+    {
+        base.Effect();
+        Instance<AttackManager>.instance.doubleRide = true;
+    }
+}

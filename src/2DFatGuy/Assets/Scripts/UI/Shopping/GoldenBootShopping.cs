@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GoldenBootShopping:Shopping
+    {
+        public override void Effect()
+        {
+            base.Effect();
+            Instance<AttackManager>.instance.immuneTrap = true;
+            FatKnight.Instance.immuneTrap.enabled = true;
+        }
+    }

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class PiercingSkullShopping:Shopping
+{
+    public override void Effect()
+    {
+        base.Effect();
+        Instance<AttackManager>.instance.penetrate = true;
+    }
+}

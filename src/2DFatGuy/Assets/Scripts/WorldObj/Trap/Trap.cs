@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Trap:MonoBehaviour
+{
+    public PlayMakerFSM playMakerFSM;
+
+    public void DestoyTrap()
+    {
+        playMakerFSM.SendEvent("DestoryTrap");
+    }
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Forest : Spawn
+{
+    public override void Main()
+    {
+        Instance<AttackSenceManager>.instance.scene = 0;
+    }
+}

@@ -1,0 +1,10 @@
+using HutongGames.PlayMaker;
+
+public class ArmorEffect : FsmStateAction
+{
+    public override void OnEnter()
+    {
+        FatKnight.Instance.Armor();
+        Finish();
+    }
+}

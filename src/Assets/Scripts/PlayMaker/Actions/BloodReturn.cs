@@ -1,0 +1,10 @@
+using HutongGames.PlayMaker;
+
+public class BloodReturn : FsmStateAction
+{
+    public override void OnEnter()
+    {
+        FatKnight.Instance.BloodReturn();
+        Finish();
+    }
+}

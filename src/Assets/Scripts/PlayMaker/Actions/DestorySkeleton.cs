@@ -1,0 +1,9 @@
+using HutongGames.PlayMaker;
+
+public class DestorySkeleton : FsmStateAction
+{
+    public override void OnExit()
+    {
+        FatKnight.Instance.DestorySkeleton();
+    }
+}

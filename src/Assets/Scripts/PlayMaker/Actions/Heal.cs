@@ -1,0 +1,11 @@
+using HutongGames.PlayMaker;
+
+public class Heal : FsmStateAction
+{
+    public int number;
+    public override void OnEnter()
+    {
+        FatKnight.Instance.Heal(number);
+        Finish();
+    }
+}

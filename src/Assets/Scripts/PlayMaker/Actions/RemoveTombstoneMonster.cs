@@ -1,0 +1,10 @@
+using HutongGames.PlayMaker;
+
+public class RemoveTombstoneMonster : TransformAction
+{
+    public override void OnEnter()
+    {
+        Instance<AttackSenceManager>.instance.GetCurrentWaveSpawn().RemoveTombstoneMonster(transform);
+        Finish();
+    }
+}

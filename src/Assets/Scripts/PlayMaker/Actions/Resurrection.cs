@@ -1,0 +1,10 @@
+using HutongGames.PlayMaker;
+
+public class Resurrection : FsmStateAction
+{
+    public override void OnEnter()
+    {
+        FatKnight.Instance.Resurrection();
+        Finish();
+    }
+}

@@ -1,0 +1,8 @@
+using HutongGames.PlayMaker;
+
+public class SetSuck : FsmStateAction
+{
+    public override void OnEnter()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NoRotation : MonoBehaviour
+{
+    void Update()
+    {
+        transform.rotation = Quaternion.identity;
+    }
+}

@@ -1,0 +1,11 @@
+using HutongGames.PlayMaker;
+
+public class TGSDKCloseBanner : FsmStateAction
+{
+	public override void OnEnter()
+	{
+        TGSDKPlayBanner.tGSDKPlayBanner?.Close();
+        Finish();
+	}
+
+}
