@@ -294,7 +294,7 @@ public class AttackSenceManager : Instance<AttackSenceManager>
 		UnityEngine.Object.Instantiate(gameObject, GetSlimePosition(), Quaternion.identity);
 	}
 
-	public Coroutine CreatSlimes(GameObject gameObject, int number, float min = 0.8f, float max = 1.4f)
+	public Coroutine CreatSlimes(GameObject gameObject, int number = 1, float min = 0.8f, float max = 1.4f)
 	{
 		return StartCoroutine(_CreatSlimes());
 		IEnumerator _CreatSlimes()
