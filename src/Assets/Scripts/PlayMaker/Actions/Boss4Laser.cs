@@ -38,7 +38,7 @@ public class Boss4Laser : TransformAction
     {
         if (other.CompareTag("Player"))
         {
-            FatKnight.Instance.GetDamage(10);
+            FatKnight.Instance.GetDamage(-10);
         }
     }
     public override void DoTriggerEnter2D(Collider2D other)

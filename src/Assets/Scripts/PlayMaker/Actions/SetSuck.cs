@@ -4,5 +4,6 @@ public class SetSuck : FsmStateAction
 {
     public override void OnEnter()
     {
+        Instance<AttackManager>.instance.suckSystem.suck = true;
     }
 }

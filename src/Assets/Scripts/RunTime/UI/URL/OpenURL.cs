@@ -8,6 +8,7 @@ public class OpenURL : FsmStateAction
 
 	public override void OnEnter()
 	{
+		Application.OpenURL(url.Value);
 		Finish();
 	}
 }
