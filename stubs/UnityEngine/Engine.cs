@@ -212,8 +212,9 @@ namespace UnityEngine
         {
             for (Type type = behaviour.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
             {
-                MethodInfo method = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (method != null && method.GetParameters().Length == args.Length)
+                MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(m => m.Name == message && m.GetParameters().Length == args.Length);
+                if (method != null)
                 {
                     try
                     {
@@ -267,7 +268,18 @@ namespace UnityEngine
             while (!coroutine.done)
             {
                 IEnumerator top = coroutine.stack.Peek();
-                if (!top.MoveNext())
+                bool more;
+                try
+                {
+                    more = top.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine($"{coroutine.owner.gameObject.name} coroutine: {e}");
+                    coroutine.done = true;
+                    return;
+                }
+                if (!more)
                 {
                     coroutine.stack.Pop();
                     coroutine.done = coroutine.stack.Count == 0;
