@@ -219,8 +219,8 @@ public class Scene
         knightFsm.AddState("idle");
         knightFsm.AddState("attack", new CircleCast { ATK = variables.GetFsmFloat("ATk"), distance = variables.GetFsmFloat("attackDistance") });
         knightFsm.AddState("pick", new OperationEvent { operationType = OperationType.Walk });
-        knightFsm.AddState("hold", new FatKnight.GetSkeleton { fsmEvent = new FsmEvent("drop") });
-        knightFsm.AddState("throw", new SkeletonAttack());
+        knightFsm.AddState("hold");
+        knightFsm.AddState("throw", new FatKnight.GetSkeleton { fsmEvent = new FsmEvent("drop") }, new SkeletonAttack());
         knightFsm.AddState("drop", new DestorySkeleton());
         knightFsm.AddState("ride", new RideAttack(), new AttackManager.DoubleRide { time = 5, finishEvent = new FsmEvent("rideOver") });
         knightFsm.AddState("left");
