@@ -298,12 +298,15 @@ public class ActionTests
         var fade = Act(new DoFade { fsmEvent = E }, target.gameObject);
         RectTransform shake = scene.manager.shakeAnimation, panel = new GameObject("panel").AddComponent<RectTransform>();
         Host.Act(new GameObject("o"), new ShakeByDOTween());
+        Transform upright = Scene.Child(scene.knight.transform, "bar", typeof(NoRotation)).transform;
+        scene.knight.transform.rotation = Quaternion.Euler(0, 180, 0);
         var move = Act(new DOAnchorPos { endValue = new(100, 50) }, panel.gameObject);
         var cut = new GameObject("CutScenes").AddComponent<CutScenes>();
         (cut.playableDirector = cut.gameObject.AddComponent<PlayableDirector>()).duration = 0.9;
         var film = Act(new CutScenes.PlayCutSceneAnimation());
         Engine.Run(0.06f);
         Assert.NotEqual(Vector2.zero, shake.anchoredPosition);
+        Assert.Equal(Vector3.right, upright.right);
         Engine.Run(0.1f);
         Assert.Equal((Vector2.zero, "act", "act", "act", true), (shake.anchoredPosition, fade.State(), move.State(), film.State(), cut.gameObject.activeSelf));
         Engine.Run(0.86f);
