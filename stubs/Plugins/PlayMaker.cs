@@ -156,7 +156,7 @@ namespace HutongGames.PlayMaker
 
     public class Fsm
     {
-        public PlayMakerFSM Owner { get; internal set; }
+        internal PlayMakerFSM Owner { get; set; }
         public bool HandleTriggerEnter2D;
         public bool HandleTriggerStay2D;
         public bool HandleFixedUpdate;
@@ -257,7 +257,7 @@ namespace HutongGames.PlayMaker
     public class FsmStateAction
     {
         public Fsm Fsm { get; internal set; }
-        public bool Finished { get; internal set; }
+        internal bool Finished { get; set; }
         internal bool entering;
 
         public virtual void Awake()

@@ -88,8 +88,6 @@ namespace UnityEngine
 
         public void WakeUp() => sleeping = false;
 
-        public bool IsSleeping() => sleeping;
-
         internal void Simulate(float deltaTime)
         {
             if (!sleeping)
