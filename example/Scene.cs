@@ -283,7 +283,8 @@ public class Scene
         fsm.AddState("select", new SetCommodityIntroduction { commodityName = type.Name, commodityDes = type.Name + "Des", price = 30 });
         fsm.AddState("buy", new Purchase { price = -30 }, new ShoppingEffect(), new Shop.AddPurchaseTimes());
         fsm.AddState("stopped");
-        fsm.AddTransition(null, "Select", "select");
+        fsm.AddTransition("idle", "Select", "select");
+        fsm.AddTransition("select", "Select", "select");
         fsm.AddTransition("select", "Buy", "buy");
         fsm.AddTransition(null, "Stop", "stopped");
         return shopping;

@@ -63,7 +63,19 @@ public class CombatTests
         good.playMakerFSM.SendEvent("Buy");
     }
 
-    PlayMakerFSM Laser(float x) => Host.Act(Box("boss4", x, 12), new Boss4Laser { laserCon = new GameObject(), laser = new GameObject().transform, hitPoint = new GameObject().transform, hit = new GameObject() }, "FINISHED");
+    PlayMakerFSM Laser(float x)
+    {
+        var con = new GameObject("laserCon");
+        con.transform.position = P(x);
+        var beam = new GameObject("laser");
+        beam.transform.SetParent(con.transform, false);
+        var box = beam.AddComponent<BoxCollider2D>();
+        (box.offset, box.size) = (new Vector2(1, 0), new Vector2(2, 0.2f));
+        var tip = new GameObject("hitPoint").transform;
+        tip.SetParent(beam.transform, false);
+        tip.localPosition = new Vector3(2, 0);
+        return Host.Act(Box("boss4", x, 12), new Boss4Laser { laserCon = con, laser = beam.transform, hitPoint = tip, hit = new GameObject() }, "FINISHED");
+    }
 
     // J8
     [Fact]
@@ -214,9 +226,14 @@ public class CombatTests
                 Buy(good);
             }
             Assert.All(shown, g => Assert.Equal("stopped", g.playMakerFSM.State()));
+            shown[0].playMakerFSM.SendEvent("Select");
+            Assert.Equal("stopped", shown[0].playMakerFSM.State());
             merchant.SetActive(false);
             merchant.SetActive(true);
+            Engine.Run(0.02f);
             Assert.Empty(Shown().Intersect(bought));
+            Assert.All(Shown(), g => Assert.Equal("idle", g.playMakerFSM.State()));
+            Assert.All(shown.Except(Shown()), g => Assert.Equal("stopped", g.playMakerFSM.State()));
         }
         Assert.Equal(new[] { 3, 4, 5 }, sizes.OrderBy(n => n));
     }
@@ -248,7 +265,12 @@ public class CombatTests
     {
         s.manager.merchant.SetActive(true);
         s.knight.HP = 50;
-        foreach (Shopping good in s.shop.AllGoods.Append(s.shop.Ham).Append(s.shop.Armor)) Buy(good);
+        foreach (Shopping good in s.shop.AllGoods.Append(s.shop.Ham).Append(s.shop.Armor))
+        {
+            s.manager.merchant.SetActive(false);
+            s.manager.merchant.SetActive(true);
+            Buy(good);
+        }
         var a = s.attackManager;
         var v = s.knightFsm.FsmVariables;
         Assert.True(a.absorptionGold && a.suckSystem.suck && a.doubleRide && a.supply && a.immuneTrap && a.goldSystem.BFB && a.penetrate && a.rebound && a.resurrection && a.shield && v.GetFsmBool("Accumulate").Value);
@@ -290,6 +312,9 @@ public class CombatTests
         Box("LeftWall", -10);
         Engine.Run(0.04f);
         Assert.Equal(("act", "act"), (right.State(), left.State()));
+        Vector3 tip = laser.laserCon.transform.position + Quaternion.Euler(0, 0, 13) * new Vector3(7, 0);
+        Assert.Equal(tip, laser.hit.Value.transform.position);
+        Assert.Contains(laser.laser.GetComponent<BoxCollider2D>(), Physics2D.BoxCastAll(tip, new Vector2(0.1f, 0.1f), 0, Vector2.right, 0).Select(h => h.collider));
         Box("LeftWall", 10);
         Box("RightWall", -10);
         Engine.Run(0.04f);

@@ -244,6 +244,8 @@ public class KnightTests
         Assert.True(skeleton.isDrop);
         Assert.Equal("Drop", skeleton.playMakerFSM.State());
         Assert.False(skeleton.GetComponent<Rigidbody2D>().isKinematic);
+        knight.SendEvent("throw");
+        Assert.Equal(1, skeleton.count);
         knight.SendEvent("pick");
         knight.SendEvent("throw");
         knight.SendEvent("throw");

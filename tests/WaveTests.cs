@@ -294,12 +294,13 @@ public class WaveTests
         Scene scene = Scene.Load();
         Engine.Run(0.1f);
         AudioSource bgm = MasterAudio.PlaySound("背景音乐", 1, null, 0, "Forest").ActingVariation.VarAudio;
-        bgm.time = 42;
+        Engine.Run(9);
+        Assert.Equal(9, bgm.time, 3);
         scene.knightFsm.SendEvent("death");
         Assert.Equal(("背景音乐", "游戏结束背景音乐"), Music());
         Host.Act(new GameObject("restart"), new GameRestart());
         Assert.Equal(("背景音乐", "Forest"), Music());
-        Assert.Equal(42, bgm.time);
+        Assert.Equal(9, bgm.time, 3);
         Kill(1);
         Assert.Equal(0, bgm.time);
     }

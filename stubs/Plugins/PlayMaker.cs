@@ -165,6 +165,7 @@ namespace HutongGames.PlayMaker
         public readonly FsmVariables Variables = new FsmVariables();
         public FsmState ActiveState { get; private set; }
         private bool started;
+        private bool reset;
         private int changes;
 
         public UnityEngine.GameObject GetOwnerDefaultTarget(FsmOwnerDefault ownerDefault) => ownerDefault?.GameObject ?? Owner.gameObject;
@@ -179,10 +180,14 @@ namespace HutongGames.PlayMaker
 
         internal void Event(string eventName)
         {
+            if (Owner.destroyed || Owner.gameObject.destroyed)
+            {
+                return;
+            }
             Start();
             FsmTransition transition = ActiveState?.Transitions.FirstOrDefault(t => t.EventName == eventName)
                 ?? GlobalTransitions.FirstOrDefault(t => t.EventName == eventName);
-            if (transition == null || Owner.destroyed || Owner.gameObject.destroyed)
+            if (transition == null)
             {
                 return;
             }
@@ -195,18 +200,25 @@ namespace HutongGames.PlayMaker
 
         internal void Start()
         {
-            if (started)
+            if (started && !reset)
             {
                 return;
             }
-            started = true;
-            foreach (FsmStateAction action in States.SelectMany(s => s.Actions))
+            reset = false;
+            if (!started)
             {
-                action.Fsm = this;
-                action.Awake();
+                started = true;
+                foreach (FsmStateAction action in States.SelectMany(s => s.Actions))
+                {
+                    action.Fsm = this;
+                    action.Awake();
+                }
             }
             Enter(States[0]);
         }
+
+        /// <summary>The next start begins again at the first state.</summary>
+        internal void Reset() => reset = true;
 
         private void Enter(FsmState state)
         {
@@ -346,6 +358,17 @@ public class PlayMakerFSM : MonoBehaviour
     public void SendEvent(string eventName) => Fsm.Event(eventName);
 
     private void Start() => Fsm.Start();
+
+    /// <summary>Reset On Disable: an object enabled again restarts its state machine from the first state.</summary>
+    private void OnEnable()
+    {
+        if (started)
+        {
+            Fsm.Start();
+        }
+    }
+
+    private void OnDisable() => Fsm.Reset();
 
     private void Update() => Fsm.Each(action => action.OnUpdate());
 

@@ -38,6 +38,7 @@ namespace UnityEngine
         {
             time = 0;
             isPlaying = true;
+            Engine.playing.Add(this);
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the Unity player loop: messages called by reflection, coroutines, fixed steps with
-// 2D triggers and velocities, tweens, and destruction at the end of the frame. Game time is simulated.
+// 2D triggers and velocities, tweens, playing sounds, and destruction at the end of the frame. Game
+// time is simulated.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,6 +16,7 @@ namespace UnityEngine
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly List<Action> later = new List<Action>();
         private static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+        internal static readonly HashSet<AudioSource> playing = new HashSet<AudioSource>();
         private static float fixedTime;
         internal static int frameCount;
 
@@ -43,6 +45,10 @@ namespace UnityEngine
             Time.deltaTime = frame;
             Time.time += frame;
             frameCount++;
+            foreach (AudioSource source in playing)
+            {
+                source.time += frame;
+            }
             foreach (MonoBehaviour behaviour in Behaviours<MonoBehaviour>().Where(b => !b.started).ToList())
             {
                 if (Live(behaviour) && !behaviour.started)

@@ -155,18 +155,20 @@ namespace UnityEngine
                 return;
             }
             bool was = activeInHierarchy;
+            active = true;
+            List<Transform> live = transform.Hierarchy().Where(child => child.gameObject.activeInHierarchy).ToList();
             active = value;
             if (inScene && !destroyed && was != activeInHierarchy)
             {
-                foreach (Transform child in transform.Hierarchy().ToList())
+                foreach (Transform child in live)
                 {
-                    if (value)
-                    {
-                        Engine.Activate(child.gameObject);
-                    }
-                    else
+                    if (!value)
                     {
                         Engine.Deactivate(child.gameObject);
+                    }
+                    else if (child.gameObject.activeInHierarchy)
+                    {
+                        Engine.Activate(child.gameObject);
                     }
                 }
             }

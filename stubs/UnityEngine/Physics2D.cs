@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine's 2D physics: axis-aligned box colliders, box casts and simple rigidbodies.
+// Stand-in for UnityEngine's 2D physics: box colliders as the axis-aligned bounds of their scaled and turned
+// corners, box casts and simple rigidbodies.
 using System.Linq;
 
 namespace UnityEngine
@@ -23,8 +24,10 @@ namespace UnityEngine
 
         internal override (Vector2 min, Vector2 max) Bounds()
         {
-            Vector2 center = (Vector2)transform.position + offset;
-            return (center - size / 2, center + size / 2);
+            Vector2[] corners = new[] { new Vector2(-1, -1), new Vector2(-1, 1), new Vector2(1, -1), new Vector2(1, 1) }
+                .Select(corner => (Vector2)transform.TransformPoint(offset + new Vector2(corner.x * size.x, corner.y * size.y) / 2))
+                .ToArray();
+            return (new Vector2(corners.Min(c => c.x), corners.Min(c => c.y)), new Vector2(corners.Max(c => c.x), corners.Max(c => c.y)));
         }
     }
 

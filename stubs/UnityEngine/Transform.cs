@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Transform and RectTransform: a child follows its parent's position and rotation.
+// Stand-in for UnityEngine.Transform and RectTransform: a child follows its parent's position, rotation and scale.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +16,7 @@ namespace UnityEngine
         public Vector3 position
         {
             get => parent == null ? localPosition : parent.TransformPoint(localPosition);
-            set => localPosition = parent == null ? value : parent.rotation.Inverse() * (value - parent.position);
+            set => localPosition = parent == null ? value : parent.InverseTransformPoint(value);
         }
 
         public Quaternion rotation
@@ -27,7 +27,17 @@ namespace UnityEngine
 
         public Vector3 right => rotation * Vector3.right;
 
-        public Vector3 TransformPoint(Vector3 point) => position + rotation * point;
+        public Vector3 TransformPoint(Vector3 point)
+        {
+            Vector3 local = localPosition + localRotation * new Vector3(point.x * localScale.x, point.y * localScale.y, point.z * localScale.z);
+            return parent == null ? local : parent.TransformPoint(local);
+        }
+
+        private Vector3 InverseTransformPoint(Vector3 point)
+        {
+            Vector3 local = localRotation.Inverse() * ((parent == null ? point : parent.InverseTransformPoint(point)) - localPosition);
+            return new Vector3(local.x / localScale.x, local.y / localScale.y, local.z / localScale.z);
+        }
 
         public void SetParent(Transform parent) => SetParent(parent, true);
 

@@ -271,6 +271,7 @@ public class FatKnight : AI
 	{
 		if (Instance.hold)
 		{
+			hold = false;
 			if (Instance.skeleton.count > 0)
 			{
 				skeleton.transform.SetParent(null);
