@@ -119,6 +119,32 @@ public class ActionTests
         }
     }
 
+    [Fact]
+    public void AdShownAgainAnswersItsCloseOnce()
+    {
+        try
+        {
+            Fill(true, true);
+            foreach (FsmStateAction ad in new FsmStateAction[] { new ShowRewardedVideo { Completed = E }, new TGSDKPlay { fsmEvent = E } })
+            {
+                PlayMakerFSM fsm = Host.Fsm(new GameObject("o"), new[] { ad });
+                fsm.AddState("e", new KnightTests.Entered());
+                fsm.AddTransition(null, "e", "e");
+                KnightTests.Entered.count = 0;
+                for (int show = 1; show <= 2; show++)
+                {
+                    fsm.SendEvent("go");
+                    Engine.Run(0.02f);
+                    Assert.Equal(show, KnightTests.Entered.count);
+                }
+            }
+        }
+        finally
+        {
+            Fill(false, false);
+        }
+    }
+
     // J18
     [Fact]
     public void CoinsJumpThenFlyToTheGoldBarAndThePanelFades()
@@ -337,5 +363,7 @@ public class ActionTests
             var firework = current.transform.Cast<Transform>().Single();
             Assert.True(shown.Add(current) && firework.GetComponent<AudioSource>().isPlaying && Abs(firework.position.x) <= 10 && Abs(firework.position.y) <= 5);
         }
+        Engine.Run(2);
+        Assert.Single(items, i => i.activeSelf);
     }
 }

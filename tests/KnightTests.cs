@@ -7,7 +7,7 @@ using Xunit;
 
 public class KnightTests
 {
-    class Entered : FsmStateAction
+    internal class Entered : FsmStateAction
     {
         public static int count;
         public override void OnEnter() => count++;
@@ -362,5 +362,13 @@ public class KnightTests
         Engine.Run(0.06f);
         Assert.Equal("idle", knight.State());
         Assert.Equal(0.5f, slider.value);
+        button.OnPointerDown(null);
+        Engine.Run(0.1f);
+        Assert.Equal("idle", knight.State());
+        slider.value = 0.8f;
+        Engine.Run(0.02f);
+        button.gameObject.SetActive(false);
+        Engine.Run(0.2f);
+        Assert.Equal("idle", knight.State());
     }
 }

@@ -114,11 +114,11 @@ public class WaveTests
     [Fact]
     public void Forest12EndsEarlyOnlyIfSlimesFlowersAndSkeletonsGoBeforeTheSpikeOrgansAreOut()
     {
-        foreach ((float time, int next) in new[] { (0.1f, 13), (8.1f, 12) })
+        foreach ((float time, int next) in new[] { (8.1f, 13), (20.1f, 12) })
         {
             AttackSenceManager m = StartAt(Scene.Load(), 12, time);
             Act(new RemoveSlime(), 6);
-            Act(new RemoveCannibalFlower(), 2);
+            Act(new RemoveCannibalFlower(), 1);
             Act(new RemoveSkeleton(), 2);
             Assert.Equal(12, m.wave);
             Act(new RemoveSkeleton(), 1);

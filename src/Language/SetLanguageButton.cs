@@ -44,7 +44,7 @@ public class SetLanguageButton : MonoBehaviour
         MasterAudio.PlaySoundAndForget("各种子按钮瞬间");
         if (Curret!=this)
         {
-            Curret.Close();
+            Curret?.Close();
             Curret = this;
             Curret.Open();
         }

@@ -32,6 +32,8 @@ namespace DG.Tweening
 
         public void Pause() => paused = true;
 
+        public void Kill() => DOTween.tweens.Remove(this);
+
         public CustomYieldInstruction WaitForCompletion() => new WaitWhile(() => active);
 
         public CustomYieldInstruction WaitForElapsedLoops(int elapsedLoops) => new WaitWhile(() => active && completedLoops < elapsedLoops);
@@ -122,6 +124,8 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
+        public static int DOKill(this Component target) => DOTween.tweens.RemoveAll(t => t.target == target);
+
         private static Tweener To(UnityEngine.Object target, float duration, Action<float> apply) => DOTween.Start(new Tweener(), target, duration, apply);
 
         public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration)

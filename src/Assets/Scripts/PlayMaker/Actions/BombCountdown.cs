@@ -9,15 +9,17 @@ public class BombCountdown : FsmStateAction
     public TextMeshPro textMeshPro;
     public FsmEvent fsmEvent;
     private Tweener tweener;
+    private Coroutine coroutine;
 
     public override void OnEnter()
     {
-        StartCoroutine(CountdownRoutine());
+        coroutine = StartCoroutine(CountdownRoutine());
         textMeshPro.transform.rotation = Quaternion.identity;
     }
     public override void OnExit()
     {
-        tweener.Pause();
+        StopCoroutine(coroutine);
+        tweener.Kill();
         textMeshPro.gameObject.SetActive(false);
     }
     private IEnumerator CountdownRoutine()

@@ -30,6 +30,11 @@ public class Boss4Laser : TransformAction
         laserCon.transform.DORotate(new(0, 0, 13), 1);
         laser.transform.DOScale(new(3.5f, 1, 1), 1);
     }
+    public override void OnExit()
+    {
+        laserCon.transform.DOKill();
+        laser.DOKill();
+    }
     public override void OnUpdate()
     {
         hit.Value.transform.position = hitPoint.position;

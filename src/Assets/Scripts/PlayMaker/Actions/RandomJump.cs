@@ -21,9 +21,9 @@ public class RandomJump : Rigidbody2DAction
             x = UnityEngine.Random.Range(-10f, 10f);
             foreach (var rdm in vs)
             {
-                if (Mathf.Abs(x - rdm) > minx)
+                accorded = Mathf.Abs(x - rdm) > minx;
+                if (!accorded)
                 {
-                    accorded = true;
                     break;
                 }
             }

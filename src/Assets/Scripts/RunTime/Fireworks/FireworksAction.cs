@@ -10,7 +10,7 @@ public class FireworksAction : MonoBehaviour
 
     IEnumerator Start()
     {
-        while (true)
+        while (gameObjects.Count > 0)
         {
             curret?.SetActive(false);
             GameObject item = gameObjects[Random.Range(0, gameObjects.Count)];

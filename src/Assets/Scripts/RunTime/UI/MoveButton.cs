@@ -69,9 +69,17 @@ public class MoveButton : Instance<MoveButton>, IPointerDownHandler, IPointerUpH
     void Stop()
     {
         isDown = false;
+        eventName = "";
         x = 0.5f;
         slider.value = 0.5f;
-        StartCoroutine(MoveOver());
+        if (gameObject.activeInHierarchy)
+        {
+            StartCoroutine(MoveOver());
+        }
+        else
+        {
+            FatKnight.Instance.playMakerFSM.SendEvent("moveOver");
+        }
     }
 
     public void OnPointerUp(PointerEventData eventData)

@@ -1,3 +1,4 @@
+using System;
 using GoogleMobileAds.Api;
 using HutongGames.PlayMaker;
 using UnityEngine;
@@ -21,9 +22,12 @@ public class ShowRewardedVideo : FsmStateAction
         if (RewardBasedVideoAd.Instance.IsLoaded())
         {
             RewardBasedVideoAd.Instance.Show();
-            RewardBasedVideoAd.Instance.OnAdRewarded += (sender, args) => over = true;
-            RewardBasedVideoAd.Instance.OnAdClosed += (sender, args) =>
+            EventHandler<Reward> rewarded = (sender, args) => over = true;
+            EventHandler<EventArgs> closed = null;
+            closed = (sender, args) =>
             {
+                RewardBasedVideoAd.Instance.OnAdRewarded -= rewarded;
+                RewardBasedVideoAd.Instance.OnAdClosed -= closed;
                 Instance<InitializAds>.instance.LoadRewardBasedVideoAd();
                 if (over)
                 {
@@ -34,6 +38,8 @@ public class ShowRewardedVideo : FsmStateAction
                     Fsm.Event(Failed);
                 }
             };
+            RewardBasedVideoAd.Instance.OnAdRewarded += rewarded;
+            RewardBasedVideoAd.Instance.OnAdClosed += closed;
         }
         else
         {

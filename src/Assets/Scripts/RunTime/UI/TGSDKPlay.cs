@@ -20,7 +20,7 @@ public class TGSDKPlay : FsmStateAction
 		{
 			TGSDK.ShowAd(scene);
 			TGSDK.AdShowFailedCallback = (a, b, c) => Finish();
-			TGSDK.AdCloseCallback += (scene, name, award) =>
+			TGSDK.AdCloseCallback = (scene, name, award) =>
 			{
                 if (award)
 				{

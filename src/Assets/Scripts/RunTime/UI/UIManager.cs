@@ -50,6 +50,7 @@ public class UIManager : Instance<UIManager>
 
     private void Leave(GameObject plane, Vector2 side)
     {
+        plane.GetComponent<RectTransform>().DOKill();
         plane.GetComponent<RectTransform>().DOAnchorPos(side * distance, duration).SetUpdate(true).OnComplete(() => plane.SetActive(false));
     }
 
@@ -57,6 +58,7 @@ public class UIManager : Instance<UIManager>
     {
         plane.SetActive(true);
         RectTransform rectTransform = plane.GetComponent<RectTransform>();
+        rectTransform.DOKill();
         rectTransform.anchoredPosition = side * distance;
         rectTransform.DOAnchorPos(Vector2.zero, duration).SetUpdate(true);
     }

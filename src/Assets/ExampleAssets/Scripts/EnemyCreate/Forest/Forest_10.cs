@@ -24,7 +24,7 @@ public class Forest_10 : Forest
     {
         GameObject.Instantiate(Instance<AttackSenceManager>.instance.GetCurrentScene().bigSlime, Instance<AttackSenceManager>.instance.GetSlimePosition(), Quaternion.identity);
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(Instance<AttackSenceManager>.instance.GetCurrentScene().slime, 4, 0.8f, 1.4f);
-        yield return Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.GetCurrentScene().Skeleton, 2, Random.Range(1, 2));
-        Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.GetCurrentScene().BigSkeleton, 2, Random.Range(1, 2));
+        yield return Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.GetCurrentScene().Skeleton, 2, Random.Range(1f, 2f));
+        Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.GetCurrentScene().BigSkeleton, 2, Random.Range(1f, 2f));
     }
 }

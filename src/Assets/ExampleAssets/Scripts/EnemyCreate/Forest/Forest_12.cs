@@ -10,7 +10,7 @@ public class Forest_12 : Forest
     Coroutine coroutine;
 
     int slimeCount = 6;
-    int cannibalFlowerCount = 2;
+    int cannibalFlowerCount = 1;
     int skeletonCount = 3;
     bool isCreat;
     private void CreatSpikeOrgan()
@@ -72,7 +72,7 @@ public class Forest_12 : Forest
     {
         yield return Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.spikeOrgan, 2, 4f);
         GameObject.Instantiate(Instance<AttackSenceManager>.instance.littleCannibalFlower);
-        Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.spikeOrgan, 3, 4f);
+        yield return Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.spikeOrgan, 3, 4f);
         isOver = true;
     }
 

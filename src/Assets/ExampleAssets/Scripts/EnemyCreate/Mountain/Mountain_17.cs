@@ -8,7 +8,7 @@ public class Mountain_17 : Mountain
         if (!isCreat)
         {
             isCreat = true;
-            Instance<AttackSenceManager>.instance.CreatAssassins(3,Random.Range(3, 4));
+            Instance<AttackSenceManager>.instance.CreatAssassins(3,Random.Range(3f, 4f));
             Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.GetCurrentScene().Skeleton, 4, Random.Range(1.5f, 2.5f));
         }
 

@@ -33,7 +33,7 @@ public class Wilderness_47 : Wilderness
         if (!isSpawnB)
         {
             isSpawnB = true;
-            AttackSenceManager.instance.CreatFat(AttackSenceManager.instance.fatGiantA);
+            AttackSenceManager.instance.CreatFat(AttackSenceManager.instance.fatGiantB);
         }
     }
 

@@ -36,7 +36,7 @@ public class BossSpawn : Spawn
         Instance<AttackManager>.instance.StartCoroutine(bring(transform.position));
         IEnumerator bring(Vector3 position)
         {
-            for (var i = 0; i < Random.Range(10, 15); i++)
+            for (int i = 0, count = Random.Range(10, 15); i < count; i++)
             {
                 yield return new WaitForSeconds(0.2f);
                 Object.Instantiate(
@@ -46,7 +46,7 @@ public class BossSpawn : Spawn
                 goldNumber++;
             }
 
-            for (var i = 0; i < Random.Range(2, 4); i++)
+            for (int i = 0, count = Random.Range(2, 4); i < count; i++)
             {
                 yield return new WaitForSeconds(0.2f);
                 Object.Instantiate(

@@ -29,7 +29,7 @@ public class Cemetery_27 : Cemetery
                 .slime);
         yield return Instance<AttackSenceManager>.instance.CreatMonsters(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
-                .Skeleton, 2, Random.Range(2, 3));
+                .Skeleton, 2, Random.Range(2f, 3f));
         Instance<AttackSenceManager>.instance.CreatMonsters(
             Instance<AttackSenceManager>.instance.damageGroundMonster, 2, Random.Range(2, 4));
     }

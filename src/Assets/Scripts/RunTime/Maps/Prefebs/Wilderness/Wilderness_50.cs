@@ -39,7 +39,7 @@ public class Wilderness_50 : Wilderness
         if (!isSpawnB)
         {
             isSpawnB = true;
-            Instance<AttackSenceManager>.instance.CreatFat(Instance<AttackSenceManager>.instance.fatGiantA);
+            Instance<AttackSenceManager>.instance.CreatFat(Instance<AttackSenceManager>.instance.fatGiantB);
         }
     }
 
