@@ -114,7 +114,7 @@ public class WaveTests
     [Fact]
     public void Forest12EndsEarlyOnlyIfSlimesFlowersAndSkeletonsGoBeforeTheSpikeOrgansAreOut()
     {
-        foreach ((float time, int next) in new[] { (8.1f, 13), (20.1f, 12) })
+        foreach ((float time, int next) in new[] { (0.1f, 13), (8.1f, 12) })
         {
             AttackSenceManager m = StartAt(Scene.Load(), 12, time);
             Act(new RemoveSlime(), 6);

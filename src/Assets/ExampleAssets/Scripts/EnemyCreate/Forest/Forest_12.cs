@@ -72,7 +72,7 @@ public class Forest_12 : Forest
     {
         yield return Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.spikeOrgan, 2, 4f);
         GameObject.Instantiate(Instance<AttackSenceManager>.instance.littleCannibalFlower);
-        yield return Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.spikeOrgan, 3, 4f);
+        Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.spikeOrgan, 3, 4f);
         isOver = true;
     }
 
