@@ -12,13 +12,13 @@ public class Boss4Spawn : BossSpawn
     public override void Main()
     {
         base.Main();
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatSkeletons());
     }
 
     /// <summary>
     ///     创建骷髅
     /// </summary>
-    private IEnumerator enumerator()
+    private IEnumerator CreatSkeletons()
     {
         Instance<AttackSenceManager>.instance.enemyAmount += 3;
         number = 3;
@@ -37,6 +37,6 @@ public class Boss4Spawn : BossSpawn
     public override void RemoveSkeleton()
     {
         number--;
-        if (number == 0) Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        if (number == 0) Instance<AttackSenceManager>.instance.StartCoroutine(CreatSkeletons());
     }
 }

@@ -16,10 +16,10 @@ public class Cemetery_27 : Cemetery
         base.Main();
         Instance<AttackManager>.instance.Initialposition();
         Instance<AttackSenceManager>.instance.enemyAmount = 9;
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatMonster());
     }
 
-    internal static IEnumerator enumerator()
+    internal static IEnumerator CreatMonster()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
@@ -45,7 +45,7 @@ public class Cemetery_28 : Cemetery
     {
         base.Main();
         Instance<AttackSenceManager>.instance.enemyAmount = 13;
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatMonster());
     }
 
     public override void RemoveSkeleton()
@@ -66,7 +66,7 @@ public class Cemetery_28 : Cemetery
                     .GetCurrentScene().bigSlime, 2, 2f, 3f);
     }
 
-    internal static IEnumerator enumerator()
+    internal static IEnumerator CreatMonster()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
@@ -97,7 +97,7 @@ public class Cemetery_29 : Cemetery
     {
         base.Main();
         Instance<AttackSenceManager>.instance.enemyAmount = 11;
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatMonster());
     }
 
     public override void RemoveEnemy()
@@ -109,18 +109,18 @@ public class Cemetery_29 : Cemetery
                 Quaternion.Euler(0, 180, 0));
     }
 
-    internal static IEnumerator enumerator()
+    internal static IEnumerator CreatMonster()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
                 .slime, 4);
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator1());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatSkeletons());
         Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
                 .bigSlime, 2, 2f, 3f);
     }
 
-    internal static IEnumerator enumerator1()
+    internal static IEnumerator CreatSkeletons()
     {
         yield return Instance<AttackSenceManager>.instance.CreatMonsters(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
@@ -139,7 +139,7 @@ public class Cemetery_30 : Cemetery
     {
         base.Main();
         Instance<AttackSenceManager>.instance.enemyAmount = 11;
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatMonster());
     }
 
     public override void RemoveEnemy()
@@ -152,18 +152,18 @@ public class Cemetery_30 : Cemetery
                 Quaternion.identity);
     }
 
-    internal static IEnumerator enumerator()
+    internal static IEnumerator CreatMonster()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
                 .slime, 4);
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator1());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatSkeletons());
         Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
                 .bigSlime, 2, 2f, 3f);
     }
 
-    internal static IEnumerator enumerator1()
+    internal static IEnumerator CreatSkeletons()
     {
         yield return Instance<AttackSenceManager>.instance.CreatMonsters(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
@@ -181,7 +181,7 @@ public class Cemetery_31 : Cemetery
     {
         base.Main();
         Instance<AttackSenceManager>.instance.enemyAmount = 14;
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatMonster());
     }
 
     public override void RemoveEnemy()
@@ -189,21 +189,21 @@ public class Cemetery_31 : Cemetery
         base.RemoveEnemy();
         death++;
         if (death == 4)
-            Instance<AttackSenceManager>.instance.StartCoroutine(recreat());
+            Instance<AttackSenceManager>.instance.StartCoroutine(IECreatWitch());
     }
 
-    internal static IEnumerator enumerator()
+    internal static IEnumerator CreatMonster()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
                 .slime, 4);
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator1());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatSkeletons());
         Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
                 .bigSlime, 2, 2f, 3f);
     }
 
-    internal static IEnumerator enumerator1()
+    internal static IEnumerator CreatSkeletons()
     {
         yield return Instance<AttackSenceManager>.instance.CreatMonsters(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
@@ -215,7 +215,7 @@ public class Cemetery_31 : Cemetery
                 .BigSkeleton, 1, Random.Range(2f, 3.5f));
     }
 
-    internal static IEnumerator recreat()
+    internal static IEnumerator IECreatWitch()
     {
         Object.Instantiate(Instance<AttackSenceManager>.instance.witch, new Vector2(-20, 7),
             Quaternion.Euler(0, 180, 0));
@@ -242,7 +242,7 @@ public class Cemetery_33 : Cemetery
     {
         base.Main();
         Instance<AttackSenceManager>.instance.enemyAmount = 12;
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatMonster());
     }
 
     public override void RemoveSlime()
@@ -253,7 +253,7 @@ public class Cemetery_33 : Cemetery
                 .tombstoneMonster);
     }
 
-    internal static IEnumerator enumerator()
+    internal static IEnumerator CreatMonster()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
@@ -275,7 +275,7 @@ public class Cemetery_34 : Cemetery
     {
         base.Main();
         Instance<AttackSenceManager>.instance.enemyAmount = 31;
-        Instance<AttackSenceManager>.instance.StartCoroutine(enumerator());
+        Instance<AttackSenceManager>.instance.StartCoroutine(CreatMonster());
     }
 
     public override void RemoveSlime()
@@ -287,10 +287,10 @@ public class Cemetery_34 : Cemetery
 
     public override void RidePigEvent()
     {
-        Instance<AttackSenceManager>.instance.StartCoroutine(kufuledied());
+        Instance<AttackSenceManager>.instance.StartCoroutine(IECreatMonster());
     }
 
-    internal static IEnumerator enumerator()
+    internal static IEnumerator CreatMonster()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()
@@ -303,7 +303,7 @@ public class Cemetery_34 : Cemetery
                 .BigSkeleton, 1, Random.Range(2f, 4f));
     }
 
-    internal static IEnumerator kufuledied()
+    internal static IEnumerator IECreatMonster()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(
             Instance<AttackSenceManager>.instance.GetCurrentScene()

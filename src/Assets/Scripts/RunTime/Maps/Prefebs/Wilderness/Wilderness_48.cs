@@ -17,13 +17,13 @@ public class Wilderness_48 : Wilderness
     IEnumerator MainCoroutine()
     {
         Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.GetCurrentScene().Skeleton, 5, Random.Range(1, 3));
-        yield return Instance<AttackSenceManager>.instance.StartCoroutine(SlimeCoroutine());
+        yield return Instance<AttackSenceManager>.instance.StartCoroutine(FatGiantCoroutine());
         Object.Instantiate(Instance<AttackSenceManager>.instance.ghoul, Instance<AttackSenceManager>.instance.ghoulPoint1, Quaternion.Euler(0, 180, 0));
         yield return new WaitForSeconds(Random.Range(3, 5));
         Object.Instantiate(Instance<AttackSenceManager>.instance.ghoul, Instance<AttackSenceManager>.instance.ghoulPoint2, Quaternion.identity);
     }
 
-    IEnumerator SlimeCoroutine()
+    IEnumerator FatGiantCoroutine()
     {
         for (int i = 0; i < 2; i++)
         {

@@ -17,7 +17,7 @@ public class Wilderness_49 : Wilderness
     {
         yield return Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.GetCurrentScene().Skeleton, 2, Random.Range(1, 3));
         Instance<AttackSenceManager>.instance.CreatMonsters(Instance<AttackSenceManager>.instance.GetCurrentScene().BigSkeleton, 5, Random.Range(1, 3));
-        yield return Instance<AttackSenceManager>.instance.StartCoroutine(SlimeCoroutine());
+        yield return Instance<AttackSenceManager>.instance.StartCoroutine(FatGiantCoroutine());
         Instance<AttackSenceManager>.instance.StartCoroutine(FlowerCoroutine());
     }
 
@@ -28,7 +28,7 @@ public class Wilderness_49 : Wilderness
         Object.Instantiate(Instance<AttackSenceManager>.instance.wildCannibals);
     }
 
-    IEnumerator SlimeCoroutine()
+    IEnumerator FatGiantCoroutine()
     {
         for (int i = 0; i < 2; i++)
         {

@@ -49,21 +49,21 @@ public class Wilderness_50 : Wilderness
         if (death == 2)
         {
             Object.Instantiate(Instance<AttackSenceManager>.instance.fieryDragon);
-            Instance<AttackSenceManager>.instance.StartCoroutine(SlowCoroutine());
+            Instance<AttackSenceManager>.instance.StartCoroutine(DragonWaveCoroutine());
         }
     }
 
-    IEnumerator SlowCoroutine()
+    IEnumerator DragonWaveCoroutine()
     {
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(Instance<AttackSenceManager>.instance.GetCurrentScene().slime, 8, 1, 3);
         yield return Instance<AttackSenceManager>.instance.CreatSlimes(Instance<AttackSenceManager>.instance.GetCurrentScene().bigSlime, 5, 1, 3);
         Instance<AttackSenceManager>.instance.CreatFat(Instance<AttackSenceManager>.instance.fatGiantA);
         yield return new WaitForSeconds(Random.Range(1, 3));
         Instance<AttackSenceManager>.instance.CreatFat(Instance<AttackSenceManager>.instance.fatGiantB);
-        Instance<AttackSenceManager>.instance.StartCoroutine(GameOverCoroutine());
+        Instance<AttackSenceManager>.instance.StartCoroutine(FlowerCoroutine());
     }
 
-    IEnumerator GameOverCoroutine()
+    IEnumerator FlowerCoroutine()
     {
         Object.Instantiate(Instance<AttackSenceManager>.instance.wildCannibals);
         yield return new WaitForSeconds(Random.Range(4, 7));
