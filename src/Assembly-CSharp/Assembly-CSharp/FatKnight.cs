@@ -235,9 +235,9 @@ public class FatKnight : AI
 
 	public void SetSkeleton(DropBullet skeleton)
 	{
-		Rigidbody2D component = skeleton.GetComponent<Rigidbody2D>();
-		component.Sleep();
-		component.isKinematic = true;
+		Rigidbody2D rigidbody2D = skeleton.GetComponent<Rigidbody2D>();
+		rigidbody2D.Sleep();
+		rigidbody2D.isKinematic = true;
 		skeleton.isDrop = false;
 		hold = true;
 		skeleton.transform.SetParent(skeletonTransform);

@@ -10,10 +10,10 @@ public class WaitForFixedUpdate : FsmStateAction
 
     public override void OnEnter()
     {
-        coroutine= StartCoroutine(Test());
+        coroutine= StartCoroutine(WaitPhysicsFrame());
     }
 
-    IEnumerator Test()
+    IEnumerator WaitPhysicsFrame()
     {
         yield return new UnityEngine.WaitForFixedUpdate();
         Fsm.Event(fsmEvent);

@@ -12,7 +12,7 @@ public class CoolingTime : FsmStateAction
     {
         if (!cool)
         {
-            StartCoroutine(Enumerator());
+            StartCoroutine(CoolDown());
             Finish();
         }
         else
@@ -20,7 +20,7 @@ public class CoolingTime : FsmStateAction
             Fsm.Event(fsmEvent);
         }
     }
-    private IEnumerator Enumerator()
+    private IEnumerator CoolDown()
     {
         cool = true;
         yield return new WaitForSeconds(time);

@@ -10,8 +10,8 @@ public class Division : TransformAction
     {
         for (int a = 0; a < number; a++)
         {
-            var goo = Object.Instantiate(original, transform.position, Quaternion.Euler(0, Random.Range(0, 2) * 180, 0));
-            goo.GetComponent<PlayMakerFSM>().FsmVariables.GetFsmFloat("Speed").Value = 5 + Count++;
+            var clone = Object.Instantiate(original, transform.position, Quaternion.Euler(0, Random.Range(0, 2) * 180, 0));
+            clone.GetComponent<PlayMakerFSM>().FsmVariables.GetFsmFloat("Speed").Value = 5 + Count++;
         }
         Finish();
     }

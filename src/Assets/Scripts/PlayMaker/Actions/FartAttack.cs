@@ -7,10 +7,10 @@ public class FartAttack : TransformAction
     public override void OnEnter()
     {
         var hits = Physics2D.BoxCastAll(transform.position, Vector2.one, 0, Vector2.down, 1, 1 << 8);
-        foreach (var kv in hits)
-            if (kv.collider.CompareTag("Enemy"))
+        foreach (var hit in hits)
+            if (hit.collider.CompareTag("Enemy"))
             {
-                var enemy = kv.collider.GetComponent<Enemy>();
+                var enemy = hit.collider.GetComponent<Enemy>();
                 if (enemy != null)
                 {
                     if (transform.position.x > enemy.transform.position.x)

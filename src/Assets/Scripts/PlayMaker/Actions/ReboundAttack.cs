@@ -9,10 +9,10 @@ public class ReboundAttack : TransformAction
         {
             Vector2 point = transform.TransformPoint(new Vector3(0, -0.7f));
             var hits = Physics2D.BoxCastAll(point, Vector2.one * 2, 0, -transform.right, 2);
-            foreach (var kv in hits)
+            foreach (var hit in hits)
             {
                 {
-                    var bullet = kv.collider.GetComponent<BulletTemplate>();
+                    var bullet = hit.collider.GetComponent<BulletTemplate>();
                     {
                         if (bullet != null)
                         {
