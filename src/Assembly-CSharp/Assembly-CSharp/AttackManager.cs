@@ -64,7 +64,7 @@ public class AttackManager : Instance<AttackManager>
 		{
 			if (Instance<AttackManager>.instance.absorptionGold)
 			{
-				base.Fsm.Event(fsmEvent);
+				Fsm.Event(fsmEvent);
 			}
 		}
 
@@ -72,7 +72,7 @@ public class AttackManager : Instance<AttackManager>
 		{
 			if (Instance<AttackManager>.instance.absorptionGold)
 			{
-				base.Fsm.Event(fsmEvent);
+				Fsm.Event(fsmEvent);
 			}
 		}
 	}
@@ -87,11 +87,11 @@ public class AttackManager : Instance<AttackManager>
 		{
 			if (Instance<AttackManager>.instance.penetrate)
 			{
-				base.Fsm.Event(True);
+				Fsm.Event(True);
 			}
 			else
 			{
-				base.Fsm.Event(False);
+				Fsm.Event(False);
 			}
 		}
 	}
@@ -125,7 +125,7 @@ public class AttackManager : Instance<AttackManager>
 			{
 				yield return new WaitForSeconds(time.Value);
 			}
-			base.Fsm.Event(finishEvent);
+			Fsm.Event(finishEvent);
 		}
 	}
 
@@ -139,11 +139,11 @@ public class AttackManager : Instance<AttackManager>
 		{
 			if (Instance<AttackManager>.instance.resurrection)
 			{
-				base.Fsm.Event(True);
+				Fsm.Event(True);
 			}
 			else
 			{
-				base.Fsm.Event(False);
+				Fsm.Event(False);
 			}
 		}
 

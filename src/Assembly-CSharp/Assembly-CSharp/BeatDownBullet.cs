@@ -1,7 +1,6 @@
 using System;
 using HutongGames.PlayMaker;
 using UnityEngine;
-using static BulletTemplate;
 
 public class BeatDownBullet : BulletTemplate
 {
@@ -10,10 +9,10 @@ public class BeatDownBullet : BulletTemplate
 		switch (direction)
 		{
 		case Direction.Right:
-			base.playMakerFSM.SendEvent("BeatDownLeft");
+			playMakerFSM.SendEvent("BeatDownLeft");
 			break;
 		case Direction.Left:
-			base.playMakerFSM.SendEvent("BeatDownRight");
+			playMakerFSM.SendEvent("BeatDownRight");
 			break;
 		}
 		UnityEngine.Object.Destroy(this);

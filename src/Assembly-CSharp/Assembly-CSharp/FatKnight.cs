@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using DarkTonic.MasterAudio;
 using HutongGames.PlayMaker;
 using UnityEngine;
-using static BulletTemplate;
 
 public class FatKnight : AI
 {
@@ -66,7 +65,7 @@ public class FatKnight : AI
 			{
 				if (FatKnight.Instance.skeleton.count <= 0)
 				{
-					base.Fsm.Event(fsmEvent);
+					Fsm.Event(fsmEvent);
 				}
 				else
 				{
@@ -75,7 +74,7 @@ public class FatKnight : AI
 			}
 			else
 			{
-				base.Fsm.Event(fsmEvent);
+				Fsm.Event(fsmEvent);
 			}
 		}
 	}
@@ -243,7 +242,7 @@ public class FatKnight : AI
 		skeleton.transform.SetParent(skeletonTransform);
 		skeleton.transform.localPosition = Vector2.zero;
 		skeleton.transform.localRotation = Quaternion.identity;
-		base.playMakerFSM.SendEvent("PickSkeleton");
+		playMakerFSM.SendEvent("PickSkeleton");
 		this.skeleton = skeleton;
 	}
 
@@ -259,12 +258,12 @@ public class FatKnight : AI
 		skeleton.transform.SetParent(null);
 		skeleton.gameObject.layer = 0;
 		skeleton.GetComponent<BoxCollider2D>().isTrigger = true;
-		skeleton.transform.SetPositionAndRotation(base.transform.TransformPoint(new Vector2(0f, -0.7f)), base.transform.rotation);
+		skeleton.transform.SetPositionAndRotation(transform.TransformPoint(new Vector2(0f, -0.7f)), transform.rotation);
 	}
 
 	public void CreatSkeletonBullet(GameObject gameObject)
 	{
-		UnityEngine.Object.Instantiate(gameObject, base.transform.TransformPoint(new Vector2(-0.2f, -0.2f)), base.transform.rotation);
+		UnityEngine.Object.Instantiate(gameObject, transform.TransformPoint(new Vector2(-0.2f, -0.2f)), transform.rotation);
 	}
 
 	public void DestorySkeleton()
@@ -276,7 +275,7 @@ public class FatKnight : AI
 			{
 				skeleton.transform.SetParent(null);
 				skeleton.GetComponent<Rigidbody2D>().isKinematic = false;
-				skeleton.transform.rotation = base.transform.rotation;
+				skeleton.transform.rotation = transform.rotation;
 				skeleton.playMakerFSM.SendEvent("Drop");
 				skeleton.isDrop = true;
 			}

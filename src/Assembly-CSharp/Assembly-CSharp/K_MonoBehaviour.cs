@@ -6,6 +6,6 @@ public class K_MonoBehaviour : MonoBehaviour
 {
 	public void Destroy()
 	{
-		UnityEngine.Object.Destroy(base.gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 }

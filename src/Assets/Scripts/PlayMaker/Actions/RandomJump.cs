@@ -15,7 +15,7 @@ public class RandomJump : Rigidbody2DAction
     public override void OnEnter()
     {
         float minx = 10;
-        bool accorded = vs.Count == 0 ? true : false;
+        bool accorded = vs.Count == 0;
         while (true)
         {
             x = UnityEngine.Random.Range(-10f, 10f);

@@ -11,17 +11,13 @@ public class ReboundAttack : TransformAction
             var hits = Physics2D.BoxCastAll(point, Vector2.one * 2, 0, -transform.right, 2);
             foreach (var hit in hits)
             {
+                var bullet = hit.collider.GetComponent<BulletTemplate>();
+                if (bullet != null)
                 {
-                    var bullet = hit.collider.GetComponent<BulletTemplate>();
+                    if (transform.rotation.eulerAngles.y == 0 && transform.position.x > bullet.transform.position.x
+                       || transform.rotation.eulerAngles.y == 180 && transform.position.x < bullet.transform.position.x)
                     {
-                        if (bullet != null)
-                        {
-                            if (transform.rotation.eulerAngles.y == 0 && transform.position.x > bullet.transform.position.x
-                               || transform.rotation.eulerAngles.y == 180 && transform.position.x < bullet.transform.position.x)
-                            {
-                                bullet.Turn();
-                            }
-                        }
+                        bullet.Turn();
                     }
                 }
             }
