@@ -48,7 +48,6 @@ public class ActionTests
         return b;
     }
 
-    // J16
     [Fact]
     public void LanguagePanelOpensClosesAndButtonSwitchesLanguage()
     {
@@ -89,7 +88,6 @@ public class ActionTests
         return (a.State(), b.State(), c.State());
     }
 
-    // J17
     [Fact]
     public void AdsFailUnloadedRewardOnlyWatchedAndSkipOnIPhone()
     {
@@ -145,7 +143,6 @@ public class ActionTests
         }
     }
 
-    // J18
     [Fact]
     public void CoinsJumpThenFlyToTheGoldBarAndThePanelFades()
     {
@@ -173,7 +170,6 @@ public class ActionTests
         Assert.Equal((0f, false), (fly.canvasGroup.alpha, fly.mian.activeSelf));
     }
 
-    // J19
     [Fact]
     public void EnemiesMoveToTheKnightAndSendTheirEvents()
     {
@@ -251,7 +247,6 @@ public class ActionTests
         Assert.Equal((2.5f, -1f, 1f, 2, true), (Round(Pos(sleep).x, 2), Round(ys.Min()), Round(ys.Max()), drops.Count, drops.All(x => Abs(x) < 10.2f)));
     }
 
-    // J20
     [Fact]
     public void SpawnersPlaceAndTurnCopiesAndDivisionCountsSpeeds()
     {
@@ -276,7 +271,6 @@ public class ActionTests
         Assert.Equal(new[] { 6f, 7f, 8f }, slimes.Select(f => f.FsmVariables.GetFsmFloat("Speed").Value));
     }
 
-    // J23
     [Fact]
     public void FsmHelpersCoolDownWaitAFixedStepSetDrawAndDestroy()
     {
@@ -304,7 +298,6 @@ public class ActionTests
         Assert.DoesNotContain(witch, Object.FindObjectsOfType<Enemy>());
     }
 
-    // J24
     [Fact]
     public void EffectsFlashFadeShakeMoveAndPlayTheCutScene()
     {

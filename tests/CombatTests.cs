@@ -77,7 +77,6 @@ public class CombatTests
         return Host.Act(Box("boss4", x, 12), new Boss4Laser { laserCon = con, laser = beam.transform, hitPoint = tip, hit = new GameObject() }, "FINISHED");
     }
 
-    // J8
     [Fact]
     public void SwordKillsEnemyInReachOnTheFacedSide()
     {
@@ -121,7 +120,6 @@ public class CombatTests
         Assert.Equal("hit", thrown.State());
     }
 
-    // J9
     [Fact]
     public void BeatDownDestroysBulletSendsBeatDownBulletBackAndBlastsBomb()
     {
@@ -161,7 +159,6 @@ public class CombatTests
         Assert.Equal((180f, 0f), (front.transform.rotation.eulerAngles.y, back.transform.rotation.eulerAngles.y));
     }
 
-    // J11
     [Fact]
     public void SlainEnemyDropsGoldThatTheKnightPicksUp()
     {
@@ -190,7 +187,6 @@ public class CombatTests
         Assert.InRange(Drops(() => new Suck(), "bloodSuck"), 10, 30);
     }
 
-    // J12
     [Fact]
     public void MerchantOffersGoodsAndSellsTheSelectedOne()
     {
@@ -282,7 +278,6 @@ public class CombatTests
         Assert.Equal("", CommodityIntroduction.instance.price.text);
     }
 
-    // J21
     [Fact]
     public void ThrownStoneStunsBoss3()
     {
@@ -321,7 +316,6 @@ public class CombatTests
         Assert.Equal(("FINISHED", "FINISHED"), (right.State(), left.State()));
     }
 
-    // J22
     [Fact]
     public void PigRideStrikesEachTouchingEnemyOnce()
     {

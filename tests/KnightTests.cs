@@ -55,7 +55,6 @@ public class KnightTests
         return skeleton;
     }
 
-    // J5
     [Fact]
     public void HitHurtsWithSoundFlashAndBarThenShortImmunity()
     {
@@ -128,7 +127,6 @@ public class KnightTests
         Assert.Equal(80, scene.knight.HP);
     }
 
-    // J6
     [Fact]
     public void ThreeExpRaiseTheFirstLevelWithSoundAndBar()
     {
@@ -160,7 +158,6 @@ public class KnightTests
         Assert.Equal(0, scene.knight.exp);
     }
 
-    // J7
     [Fact]
     public void HealCapsAtMaxHpOrTwiceItWithArmour()
     {
@@ -202,7 +199,6 @@ public class KnightTests
         Assert.Equal(("背景音乐", "游戏结束背景音乐"), MasterAudio.played.Last());
     }
 
-    // J10
     [Fact]
     public void KnightPicksUpSkeletonInFrontThrowsAndRollsIt()
     {
@@ -255,7 +251,6 @@ public class KnightTests
         Assert.Single(Object.FindObjectsOfType<DropBullet>());
     }
 
-    // J13
     [Fact]
     public void BoughtPowersChangePenetrateAndRideTime()
     {
@@ -294,7 +289,6 @@ public class KnightTests
         Assert.Equal(1, variables.GetFsmFloat("buttPier").Value);
     }
 
-    // J14
     [Fact]
     public void GameOverDropsToOverPanelAndRestartBringsPlayBack()
     {
@@ -337,7 +331,6 @@ public class KnightTests
         Assert.Equal(Vector2.zero, At(a));
     }
 
-    // J15
     [Fact]
     public void SliderSendsMoveOverThenDirectionAndMoveOverOnRelease()
     {

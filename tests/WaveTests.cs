@@ -54,7 +54,6 @@ public class WaveTests
         Assert.Equal(5, Object.FindObjectsOfType<Enemy>().Length);
     }
 
-    // J1
     [Fact]
     public void WavesRunInOrderThroughFourScenesAndStopAfterTheLastBoss()
     {
@@ -95,7 +94,6 @@ public class WaveTests
         Assert.Equal(("背景音乐", "BOSS死掉后胜利音乐"), Music());
     }
 
-    // J2
     [Fact]
     public void FourthSlimeKilledInForest4BringsACannibalFlower()
     {
@@ -167,7 +165,6 @@ public class WaveTests
         }
     }
 
-    // J3
     [Fact]
     public void MerchantWavesWaitForTheMerchantToCloseThenTheNextWaveStarts()
     {
@@ -185,7 +182,6 @@ public class WaveTests
         }
     }
 
-    // J4
     [Fact]
     public void BossWarnsThreeTimesThenItsDeathBringsBoxGoldMerchantAndRating()
     {
@@ -273,7 +269,6 @@ public class WaveTests
         Assert.Equal(4, m.enemyAmount);
     }
 
-    // J25
     [Fact]
     public void SceneMusicPausesTheWaveMusicAndResumesItOnExit()
     {
