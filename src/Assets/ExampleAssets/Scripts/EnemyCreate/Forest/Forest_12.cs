@@ -13,7 +13,7 @@ public class Forest_12 : Forest
     int cannibalFlowerCount = 1;
     int skeletonCount = 3;
     bool isCreat;
-    private void CreatSpikeOrgan()
+    private void EndWaveEarly()
     {
         if (!isOver && slime&&skeleton&&cannibalFlower)
         {
@@ -28,7 +28,7 @@ public class Forest_12 : Forest
         if (slimeCount == 0)
         {
             slime = true;
-            CreatSpikeOrgan();
+            EndWaveEarly();
         }
     }
 
@@ -38,7 +38,7 @@ public class Forest_12 : Forest
         if (cannibalFlowerCount == 0)
         {
             cannibalFlower = true;
-            CreatSpikeOrgan();
+            EndWaveEarly();
         }
     }
 
@@ -48,7 +48,7 @@ public class Forest_12 : Forest
         if (skeletonCount == 0)
         {
             skeleton = true;
-            CreatSpikeOrgan();
+            EndWaveEarly();
         }
     }
     public override void RemoveLittleSlime()
